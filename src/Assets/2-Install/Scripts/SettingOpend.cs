@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SettingOpend : MonoBehaviour {
+
+	public void Settingopend ()
+	{
+		SpotsDistanceController.OnOpen = true;
+	}
+}
