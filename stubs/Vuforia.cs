@@ -1,0 +1,2 @@
+// Stand-in for Vuforia: SpotsDistanceController only says `using Vuforia;`, so the namespace is all it needs.
+namespace Vuforia { }
