@@ -130,10 +130,11 @@ namespace Firebase.Database
             return Task.CompletedTask;
         }
 
-        // A handler is called when it is added, with the value at this path then.
+        // As the client does once it has reached the server, a handler is called a moment later, on another thread,
+        // with the value at this path then.
         public event EventHandler<ValueChangedEventArgs> ValueChanged
         {
-            add { value(this, new ValueChangedEventArgs(new DataSnapshot(database.Read(path)))); }
+            add { Task.Delay(100).ContinueWith(_ => value(this, new ValueChangedEventArgs(new DataSnapshot(database.Read(path))))); }
             remove { }
         }
     }

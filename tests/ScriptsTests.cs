@@ -57,6 +57,7 @@ public class ScriptsTests
         Assert.Null(first.userId);
         Assert.Equal("https://ar-showcase-db.example/", FirebaseApp.DefaultInstance.Options.DatabaseUrl);
 
+        // The first connection check with a URL set comes before the connected callback has run.
         var second = new UserData { deviceId = "d2", triggerName = "poster", count = 2 };
         FirebaseScript.writeNewViews(second);
         Assert.Equal(2, (int)Stored("views", second.userId)["count"]);

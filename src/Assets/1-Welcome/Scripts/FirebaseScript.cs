@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class FirebaseScript
 {
-    private static bool isConnected = false;
+    private static bool isConnected = true; // until the connected callback first answers; a write made offline waits in the client
     private static EventHandler<ValueChangedEventArgs> ab;
 
     /// <summary>
