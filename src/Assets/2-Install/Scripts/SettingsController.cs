@@ -14,9 +14,7 @@ public class SettingsController : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		Text Text = AppVersion;
-		string tempStr = Text.text;
-		Text.text = tempStr + " (" + buildCode + ")";
+		AppVersion.text = AppVersion.text + " (" + buildCode + ")";
 	}
 
 }
