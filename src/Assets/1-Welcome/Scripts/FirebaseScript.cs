@@ -32,9 +32,9 @@ public class FirebaseScript
     /// <param name="user"></param>
     public static void writeNewInstallation(UserData user)
     {
-        long epochTicks = System.DateTime.Now.Ticks;
+        long ticks = System.DateTime.Now.Ticks;
         string uuid = Guid.NewGuid().ToString();
-        string key = epochTicks.ToString() + '-' + uuid;
+        string key = ticks.ToString() + '-' + uuid;
         user.userId = key;
         user.dateTime = DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss");
         user.timeStamp = DateHelper.DateTimeToUnixTimestamp(DateTime.Now);
@@ -50,16 +50,16 @@ public class FirebaseScript
 
         if (ConnectionStatus())
         {
-            long epochTicks = System.DateTime.Now.Ticks;
+            long ticks = System.DateTime.Now.Ticks;
             string uuid = Guid.NewGuid().ToString();
-            string key = epochTicks.ToString() + '-' + uuid;
+            string key = ticks.ToString() + '-' + uuid;
             user.userId = key;
             user.dateTime = DateTime.UtcNow.ToString("yyyy/MM/dd HH:mm:ss");
             user.timeStamp = DateHelper.DateTimeToUnixTimestamp(DateTime.Now);
             DatabaseReference reference = FirebaseDatabase.DefaultInstance.RootReference;
-            string instalationdata = JsonUtility.ToJson(user);
-            Debug.Log("internet is working"+instalationdata);
-            reference.Child("views").Child(user.userId).SetRawJsonValueAsync(instalationdata);
+            string viewData = JsonUtility.ToJson(user);
+            Debug.Log("internet is working"+viewData);
+            reference.Child("views").Child(user.userId).SetRawJsonValueAsync(viewData);
 
         }
         else{
